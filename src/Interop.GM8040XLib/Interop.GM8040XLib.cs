@@ -5,6 +5,28 @@ namespace GM8040XLib
     using System.Runtime.InteropServices;
     
     
+    [Guid("E752B6C4-A038-11D8-B60A-00E04C9582BD")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    public interface _DGM8040xEvents
+    {
+    }
+    
+    [ComEventInterface(typeof(_DGM8040xEvents), typeof(_DGM8040xEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _DGM8040xEvents_Event
+    {
+    }
+    
+    [Guid("E752B6C3-A038-11D8-B60A-00E04C9582BD")]
+    [CoClass(typeof(GM8040xClass))]
+    [ComImport()]
+    public interface GM8040x : _DGM8040x, _DGM8040xEvents_Event
+    {
+    }
+    
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
     public sealed class _DGM8040xEvents_SinkHelper : _DGM8040xEvents
@@ -63,6 +85,23 @@ namespace GM8040XLib
         {
             this.Finalize();
             GC.SuppressFinalize(this);
+        }
+        
+        public void Finalize()
+        {
+            if (this.m_ConnectionPoint == null)
+            {
+                return;
+            }
+            foreach (_DGM8040xEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+            {
+                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            }
+            if (System.OperatingSystem.IsWindows() && System.Runtime.InteropServices.Marshal.IsComObject(this.m_ConnectionPoint))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+            }
+            this.m_ConnectionPoint = null;
         }
     }
     
