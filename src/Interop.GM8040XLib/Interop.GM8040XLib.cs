@@ -52,25 +52,7 @@ namespace GM8040XLib
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-            System.Guid g;
-            byte[] g_bytes = new byte[16];
-            g_bytes[0] = 196;
-            g_bytes[1] = 182;
-            g_bytes[2] = 82;
-            g_bytes[3] = 231;
-            g_bytes[4] = 56;
-            g_bytes[5] = 160;
-            g_bytes[6] = 216;
-            g_bytes[7] = 17;
-            g_bytes[8] = 182;
-            g_bytes[9] = 10;
-            g_bytes[10] = 0;
-            g_bytes[11] = 224;
-            g_bytes[12] = 76;
-            g_bytes[13] = 149;
-            g_bytes[14] = 130;
-            g_bytes[15] = 189;
-            g = new System.Guid(g_bytes);
+            System.Guid g = typeof(_DGM8040xEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
             this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
