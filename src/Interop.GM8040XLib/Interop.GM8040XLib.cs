@@ -51,10 +51,8 @@ namespace GM8040XLib
         
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
             System.Guid g = typeof(_DGM8040xEvents).GUID;
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
